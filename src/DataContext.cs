@@ -136,6 +136,11 @@ namespace BingDesktopChanger
 
         public virtual DataTable ExecuteDataTable(string query)
         {
+            return ExecuteDataTable(query, null);
+        }
+
+        public virtual DataTable ExecuteDataTable(string query, params DbParameter[] parameters)
+        {
             try
             {
                 DataTable table = new DataTable();
@@ -144,6 +149,10 @@ namespace BingDesktopChanger
                 {
                     using (DbCommand command = CreateCommand(connection, query))
                     {
+                        if (parameters != null && parameters.Length > 0)
+                        {
+                            command.Parameters.AddRange(parameters);
+                        }
                         // The reader is read fully into the table before the connection is
                         // disposed.
                         table.Load(command.ExecuteReader());

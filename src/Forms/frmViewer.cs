@@ -325,7 +325,6 @@ namespace BingDesktopChanger.Forms
         /// <param name="e"></param>
         private void tsbDelete_Click(object sender, EventArgs e)
         {
-            this.manager = new FileImageManager();
             this.manager.DeleteImage(picImage.ImageLocation);
             LoadImagesSucceded();
         }
