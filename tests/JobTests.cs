@@ -143,18 +143,28 @@ namespace BingDesktopChanger.Tests
             {
                 Form preview = null;
                 Size imageSize = Size.Empty;
+                bool escapeFailed = false;
                 timer.Tick += delegate
                 {
-                    preview = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
-                    if (preview != null)
+                    if (preview == null)
                     {
-                        timer.Stop();
-                        imageSize = ((PictureBox)preview.Controls[0]).Image.Size;
-                        Raise(preview, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                        preview = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                        if (preview != null)
+                        {
+                            imageSize = ((PictureBox)preview.Controls[0]).Image.Size;
+                            Raise(preview, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                        }
+                    }
+                    else if (preview.Visible)
+                    {
+                        // Closed here so that the test fails instead of waiting for ever.
+                        escapeFailed = true;
+                        preview.Close();
                     }
                 };
                 timer.Start();
                 Field<ToolStripButton>(form, "tsbPreview").PerformClick();
+                Assert.False(escapeFailed);
                 Assert.True(preview.IsDisposed);
                 Assert.True(preview.Width > form.Width);
                 Assert.Equal(new Size(40, 30), imageSize);
