@@ -116,11 +116,12 @@ namespace BingDesktopChanger
 
         public virtual IDataReader ExecuteDataReader(string query)
         {
+            DbConnection connection = null;
             try
             {
                 // The connection is not in a using block: CloseConnection makes it close when the
                 // caller disposes the reader. The caller must dispose it.
-                DbConnection connection = CreateConnection();
+                connection = CreateConnection();
 
                 using (DbCommand command = CreateCommand(connection, query))
                 {
@@ -129,6 +130,11 @@ namespace BingDesktopChanger
             }
             catch (Exception exc)
             {
+                // With no reader to close it, a connection that was opened is disposed here.
+                if (connection != null)
+                {
+                    connection.Dispose();
+                }
                 Helper.LogException(exc);
                 return null;
             }

@@ -50,6 +50,9 @@ namespace BingDesktopChanger.Tests
                 DateTimePicker picker = Field<DateTimePicker>(form, "dtpTargetDate");
                 picker.Focus();
                 picker.Value = yesterday;
+                // Days picked while that one still loads are let go.
+                picker.Value = yesterday.AddDays(-1);
+                picker.Value = yesterday;
                 WaitUntil(() => Field<PictureBox>(form, "picImage").ImageLocation.EndsWith(ImageOf(yesterday)));
             }
             Assert.True(Stored(yesterday, ImageOf(yesterday)));
@@ -185,6 +188,27 @@ namespace BingDesktopChanger.Tests
             for (DateTime day = Today.AddDays(-10); day <= Today; day = day.AddDays(1))
             {
                 Assert.True(Stored(day, ImageOf(day)), day.ToString("d"));
+            }
+            // With the site down, the error is shown before the dialog closes.
+            Respond = path => null;
+            using (frmUpgrade form = new frmUpgrade())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                Form error = null;
+                timer.Tick += delegate
+                {
+                    error = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                    if (error != null)
+                    {
+                        timer.Stop();
+                        error.Close();
+                    }
+                };
+                form.Show();
+                timer.Start();
+                Field<Button>(form, "cmdStart").PerformClick();
+                WaitUntil(() => form.IsDisposed);
+                Assert.Equal(form.Text, error?.Text);
             }
         }
 

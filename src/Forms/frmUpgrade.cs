@@ -77,6 +77,12 @@ namespace BingDesktopChanger.Forms
 
     private void bgkWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+      // A failed update is logged and shown before the dialog closes.
+      if (e.Error != null)
+      {
+        Helper.LogException(e.Error);
+        MessageBox.Show(this, "No se pudieron obtener las imágenes del periodo seleccionado.\n\nCompruebe su conexión a Internet y vuelva a intentarlo.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
       Close();
     }
   }

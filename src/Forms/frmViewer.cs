@@ -39,6 +39,13 @@ namespace BingDesktopChanger.Forms
         /// <param name="force"></param>
         private void ChangeCurrentDate(DateTime targetDateTime, bool force)
         {
+            // A day asked for while another still loads is let go, so nothing is deleted and the
+            // worker is not started twice; when the load ends the picked day's stored images show.
+            if (this.bgkWorker.IsBusy)
+            {
+                return;
+            }
+
             this.dtpTargetDate.Value = targetDateTime;
 
             this.SetMessageInfo(FormAction.LoadingImages);
