@@ -1,8 +1,7 @@
 using System.Windows.Forms;
-using System;
 namespace BingDesktopChanger.Forms
 {
-  partial class frmUpgrade : IDisposable
+  partial class frmUpgrade
   {
     /// <summary>
     /// Required designer variable.
