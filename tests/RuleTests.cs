@@ -8,7 +8,7 @@ using static BingDesktopChanger.Tests.TestSite;
 namespace BingDesktopChanger.Tests
 {
     /// <summary>
-    /// The rules that the jobs rest on.
+    /// The rules that the user actions rest on.
     /// </summary>
     public class RuleTests
     {

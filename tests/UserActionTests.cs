@@ -12,13 +12,13 @@ using static BingDesktopChanger.Tests.TestSite;
 namespace BingDesktopChanger.Tests
 {
     /// <summary>
-    /// One test a job, through the forms as the program joins them.
+    /// One test for each thing a user does, through the forms as the program opens them.
     /// </summary>
-    public class JobTests
+    public class UserActionTests
     {
         private static readonly DateTime Today = DateTime.Today;
 
-        public JobTests()
+        public UserActionTests()
         {
             Reset();
         }
